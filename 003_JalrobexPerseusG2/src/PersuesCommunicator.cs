@@ -181,7 +181,6 @@ namespace Jalrobex.PerseusG2
             }
 
             MessagePending = true;
-            ismoving = true;
             string message;
             message = SendMessage(PerseusCommands.Home);
             if (message != null)
@@ -211,9 +210,6 @@ namespace Jalrobex.PerseusG2
         internal void ToggleLED(bool on)
         {
             MessagePending = true;
-            // This also marks the device as moving, and only a port report equal to the target
-            // clears it.
-            ismoving = true;
 
             string message;
             message = SendMessage(PerseusCommands.SetLEDOnOff + (on ? '1' : '0'));

@@ -1,0 +1,29 @@
+/* Part of the selector device stand-in: lets Mono's SerialPort open a pseudo-terminal.
+ * A pty has no modem lines, so TIOCMGET/TIOCMSET fail with ENOTTY; this LD_PRELOAD shim
+ * answers those calls with success (no lines set) and passes every other ioctl on. */
+#define _GNU_SOURCE
+#include <dlfcn.h>
+#include <errno.h>
+#include <stdarg.h>
+#include <sys/ioctl.h>
+
+int ioctl(int fd, unsigned long request, ...)
+{
+	static int (*real_ioctl)(int, unsigned long, void *);
+	va_list ap;
+	void *arg;
+	int result;
+
+	va_start(ap, request);
+	arg = va_arg(ap, void *);
+	va_end(ap);
+	if (!real_ioctl)
+		real_ioctl = dlsym(RTLD_NEXT, "ioctl");
+	result = real_ioctl(fd, request, arg);
+	if (result == -1 && errno == ENOTTY && (request == TIOCMGET || request == TIOCMSET || request == TIOCMBIS || request == TIOCMBIC)) {
+		if (request == TIOCMGET)
+			*(int *)arg = 0;
+		return 0;
+	}
+	return result;
+}
