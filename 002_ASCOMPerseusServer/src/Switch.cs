@@ -11,12 +11,11 @@ using ASCOM;
 using ASCOM.DeviceInterface;
 using ASCOM.Utilities;
 using ASCOM.PerseusServer;
-using ASCOM.Controller;
 using System.Diagnostics;
 using System.Net;
 using ASCOM.PerseusServer.Properties;
 using Jalrobex;
-using static Jalrobex.PerseusInterfaces;
+using Jalrobex.PerseusInterfaces;
 
 
 namespace ASCOM.PerseusServer

@@ -84,6 +84,14 @@ namespace ASCOM.DriverAccess
         public double GetSwitchValue(short id) => Driver.GetSwitchValue(id);
 
         public void SetSwitchValue(short id, double value) => Driver.SetSwitchValue(id, value);
+
+        public string GetSwitchName(short id) => Driver.GetSwitchName(id);
+
+        public void SetSwitchName(short id, string name) => Driver.SetSwitchName(id, name);
+
+        public string GetSwitchDescription(short id) => Driver.GetSwitchDescription(id);
+
+        public void SetSwitch(short id, bool state) => Driver.SetSwitch(id, state);
     }
 
     public class Focuser : AscomDriver, IFocuserV3
