@@ -25,6 +25,10 @@ namespace Perseus.Tests
             Assert.Equal(focuserOffset, restarted.Port3.FocuserOffset);
             Assert.Equal(0.25, restarted.Port3.TelescopeOffset.RAOffset);
             Assert.Equal(focuserOffset / 100.0, restarted.Port3.TelescopeOffset.DecOffset);
+            // The settings saved with them, even those never changed, read back the same.
+            Assert.Equal(controller.Port1.Name, restarted.Port1.Name);
+            Assert.Equal(controller.ConnectionString, restarted.ConnectionString);
+            Assert.Equal(controller.IP, restarted.IP);
         }
 
         [Fact]

@@ -22,7 +22,7 @@ namespace Jalrobex.Ports
             // TelescopeLabel
             // 
             this.TelescopeLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.TelescopeLabel.ForeColor = System.Drawing.SystemColors.ControlLightLight;
+            this.TelescopeLabel.ForeColor = System.Drawing.SystemColors.ActiveCaption;
             this.TelescopeLabel.Location = new System.Drawing.Point(10, 50);
             this.TelescopeLabel.Name = "TelescopeLabel";
             this.TelescopeLabel.Size = new System.Drawing.Size(520, 60);
@@ -32,7 +32,7 @@ namespace Jalrobex.Ports
             // FocuserLabel
             // 
             this.FocuserLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.FocuserLabel.ForeColor = System.Drawing.SystemColors.ControlLightLight;
+            this.FocuserLabel.ForeColor = System.Drawing.SystemColors.ActiveCaption;
             this.FocuserLabel.Location = new System.Drawing.Point(10, 150);
             this.FocuserLabel.Name = "FocuserLabel";
             this.FocuserLabel.Size = new System.Drawing.Size(520, 60);

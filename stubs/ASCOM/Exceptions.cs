@@ -13,7 +13,7 @@ namespace ASCOM
         public InvalidValueException(string message) : base(message) { }
 
         public InvalidValueException(string propertyOrMethod, string value, string range)
-            : base($"{propertyOrMethod}: {value} is an invalid value, the valid range is {range}") { }
+            : base($"{propertyOrMethod}: {value} is an invalid value. Valid values: {range}") { }
     }
 
     public class ActionNotImplementedException : Exception

@@ -1,0 +1,106 @@
+using Stopwatch = System.Diagnostics.Stopwatch;
+using System.Windows.Forms;
+using ASCOM.DriverAccess;
+using ASCOM.Utilities;
+using Xunit;
+
+namespace Perseus.Tests
+{
+    /// <summary>
+    /// The server's setup forms, shown and clicked as a user does.
+    /// </summary>
+    public class ServerFormTests
+    {
+        static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        static void Pump(int milliseconds)
+        {
+            var stopwatch = Stopwatch.StartNew();
+            while (stopwatch.ElapsedMilliseconds < milliseconds)
+            {
+                Application.DoEvents();
+            }
+        }
+
+        static Switch Selector()
+        {
+            return new Switch("ASCOM.PerseusServer.Switch");
+        }
+
+        [Fact]
+        public void SetupDialogSavesOnOKAndNotOnCancel()
+        {
+            string before = Selector().Action("GetConnectionString", "");
+            foreach (string button in new[] { "buttonCancel", "buttonOK" })
+            {
+                using (var setup = new ASCOM.PerseusServer.PerseusServerSetup())
+                {
+                    setup.Show();
+                    Find<ComboBox>(setup, "comboBoxComPort").Text = "/dev/ttyUSB7";
+                    Find<CheckBox>(setup, "checkBoxFocusOffsets").Checked = true;
+                    Find<Button>(setup, button).PerformClick();
+                    Assert.Equal(button == "buttonOK" ? "/dev/ttyUSB7" : before, Selector().Action("GetConnectionString", ""));
+                }
+            }
+            Assert.Equal("True", new Profile { DeviceType = "Switch" }.GetValue("ASCOM.PerseusServer.Switch", "UseFocusOffsets", "", ""));
+        }
+
+        [Fact]
+        public void PortNamesFormSavesTheNames()
+        {
+            using (var names = new ASCOM.PerseusServer.SwitchNamesForm())
+            {
+                names.Show();
+                Find<TextBox>(names, "textBoxPort4").Text = "Eyepiece";
+                Find<Button>(names, "buttonOK").PerformClick();
+            }
+            Assert.Equal("Eyepiece", Selector().Action("GetPort4Name", ""));
+        }
+
+        [Fact]
+        public void CalibrationWizardSavesOffsetsFromThePortOneZeroPoints()
+        {
+            using (var profile = new Profile { DeviceType = "Switch" })
+            {
+                profile.WriteValue("ASCOM.PerseusServer.Switch", "UsePointingOffsets", "True");
+                profile.WriteValue("ASCOM.PerseusServer.Switch", "UseFocusOffsets", "True");
+            }
+            using (var device = new DeviceSimulator())
+            {
+                Switch selector = Selector();
+                selector.Action("SetConnectionString", device.PortName);
+                selector.Connected = true;
+                var telescope = new Telescope("ASCOM.PerseusServer.Telescope") { Connected = true };
+                var focuser = new Focuser("ASCOM.PerseusServer.Focuser") { Connected = true };
+                focuser.Move(20000);
+                telescope.SlewToCoordinates(10, 20);
+
+                using (var wizard = new ASCOM.PerseusServer.CalibrationWizard())
+                {
+                    wizard.Show();
+                    Pump(500);
+                    Find<Button>(wizard, "SaveTelescope").PerformClick();
+                    Find<Button>(wizard, "SaveFocuserOffset").PerformClick();
+
+                    // On port 2 the user re-centres and refocuses, then saves.
+                    selector.SetSwitchValue(0, 2);
+                    focuser.Move(20450);
+                    telescope.SlewToCoordinates(11, 18.5);
+                    Pump(1000);
+                    Find<Button>(wizard, "SaveTelescope").PerformClick();
+                    Find<Button>(wizard, "SaveFocuserOffset").PerformClick();
+                }
+                Assert.Equal("450", selector.Action("GetPortFocuserOffset", ""));
+                Assert.Equal("1", selector.Action("GetPortRAOffset", ""));
+                Assert.Equal("-1.5", selector.Action("GetPortDecOffset", ""));
+
+                focuser.Connected = false;
+                telescope.Connected = false;
+                selector.Connected = false;
+            }
+        }
+    }
+}
