@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ASCOM.DriverAccess;
 using System.Diagnostics;
 using Jalrobex;
+using Switch = ASCOM.DriverAccess.Switch;
 
 namespace PerseusControl
 {

@@ -41,6 +41,7 @@ def reply(command):
         return error or "P=%d" % position
     if command == "RH0000":
         position, error = 1, None
+        log("homed to port 1")
         return "P=1"
     if command.startswith("RP000"):
         if command[5:] not in ("1", "2", "3", "4"):
