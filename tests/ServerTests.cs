@@ -1,4 +1,6 @@
 using System;
+using Process = System.Diagnostics.Process;
+using ProcessStartInfo = System.Diagnostics.ProcessStartInfo;
 using ASCOM;
 using ASCOM.DriverAccess;
 using ASCOM.Utilities;
@@ -177,6 +179,24 @@ namespace Perseus.Tests
                 focuser.Connected = false;
                 telescope.Connected = false;
                 selector.Connected = false;
+            }
+        }
+
+        [Fact]
+        public void ExampleClientMovesTheSelectorThroughTheDrivers()
+        {
+            using (var device = new DeviceSimulator())
+            {
+                var client = Process.Start(new ProcessStartInfo("mono", "PerseusClient.exe 2 " + device.PortName)
+                {
+                    UseShellExecute = false,
+                    RedirectStandardOutput = true,
+                    WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
+                });
+                string output = client.StandardOutput.ReadToEnd();
+                client.WaitForExit();
+                Assert.Contains("before: port 1", output);
+                Assert.Contains("after: port 2", output);
             }
         }
 
