@@ -21,9 +21,12 @@ namespace Perseus.Tests
         {
             using (var device = new DeviceSimulator("--firmware \"FW 4.2\""))
             {
+                device.Type("3");
                 var perseus = Connect(device, new ConcurrentQueue<object>());
                 Assert.True(perseus.Connected);
                 Assert.Equal("FW 4.2", perseus.FirmwareVersion);
+                // The device's port is known as soon as it is connected.
+                Assert.Equal(3, perseus.CurrentPortNumber);
                 perseus.Connected = false;
                 Assert.False(perseus.Connected);
             }

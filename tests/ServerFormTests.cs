@@ -73,8 +73,6 @@ namespace Perseus.Tests
                 Switch selector = Selector();
                 selector.Action("SetConnectionString", device.PortName);
                 selector.Connected = true;
-                // The device starts on port 1; the driver knows once it has asked.
-                Assert.True(DeviceSimulator.WaitFor(() => selector.GetSwitchValue(0) == 1));
                 var telescope = new Telescope("ASCOM.PerseusServer.Telescope") { Connected = true };
                 var focuser = new Focuser("ASCOM.PerseusServer.Focuser") { Connected = true };
                 focuser.Move(20000);

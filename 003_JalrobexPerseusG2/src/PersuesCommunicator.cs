@@ -321,6 +321,9 @@ namespace Jalrobex.PerseusG2
                         // A failure here propagates with the port still open and MessagePending
                         // still true, which blocks polling.
                         FWVersion = SendMessage(PerseusCommands.GetFirmwareVersion);
+                        // The port is read now rather than at the first poll, so a move asked for
+                        // at once does not start from the default port 1.
+                        try { ParseMessage(SendMessage(PerseusCommands.GetCurrentPort)); } catch { }
                         MessagePending = false;
                     }
                     else
