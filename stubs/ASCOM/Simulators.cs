@@ -20,8 +20,6 @@ namespace ASCOM.Simulator
 
         public bool Tracking { get; set; }
 
-        public bool Slewing => false;
-
         public bool AtPark { get; private set; }
 
         public bool CanPark => true;
