@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -32,6 +33,15 @@ namespace Perseus.Tests
             return DeviceSimulator.WaitFor(() => { Application.DoEvents(); return condition(); });
         }
 
+        /// <summary>
+        /// A user waits for a move to end (the wait cursor goes) before the next one.
+        /// </summary>
+        static bool MoveDone(MainForm form)
+        {
+            var worker = (BackgroundWorker)typeof(MainForm).GetField("MovePerseus", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            return form.Cursor == Cursors.Default && !worker.IsBusy;
+        }
+
         static void ClickAt(PerseusDevice device, int x, int y)
         {
             typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -43,18 +53,17 @@ namespace Perseus.Tests
         {
             using (var device = new DeviceSimulator())
             {
-                new ASCOM.DriverAccess.Switch("ASCOM.PerseusServer.Switch").Action("SetConnectionString", device.PortName);
+                ServerTests.SelectorOn(device);
                 MainForm form = Program.CreateMainForm(new[] { "/connect" });
                 form.Show();
                 Assert.True(PumpUntil(() => Find<Button>(form, "Port1Button").Enabled));
 
                 Find<Button>(form, "Port3Button").PerformClick();
-                // A move in progress shows the wait cursor, and the next move waits for it.
-                Assert.True(PumpUntil(() => Find<PictureBox>(form, "Port3Light").Image != null && form.Cursor == Cursors.Default));
+                Assert.True(PumpUntil(() => Find<PictureBox>(form, "Port3Light").Image != null && MoveDone(form)));
 
                 PerseusDevice picture = Find<PerseusDevice>(form, "PerseusDevice");
                 ClickAt(picture, picture.Width / 2 + Math.Min(picture.Width, picture.Height) * 2 / 5, picture.Height / 2);
-                Assert.True(PumpUntil(() => Find<PictureBox>(form, "Port2Light").Image != null));
+                Assert.True(PumpUntil(() => Find<PictureBox>(form, "Port2Light").Image != null && MoveDone(form)));
 
                 device.Type("4");
                 Assert.True(PumpUntil(() => Find<PictureBox>(form, "Port4Light").Image != null));

@@ -70,11 +70,12 @@ namespace Perseus.Tests
             }
             using (var device = new DeviceSimulator())
             {
-                Switch selector = Selector();
-                selector.Action("SetConnectionString", device.PortName);
-                selector.Connected = true;
+                Switch selector = ServerTests.ConnectSwitch(device);
                 var telescope = new Telescope("ASCOM.PerseusServer.Telescope") { Connected = true };
                 var focuser = new Focuser("ASCOM.PerseusServer.Focuser") { Connected = true };
+                // Connecting reads the device's port, and a new port moves the focuser and mount by
+                // its offsets; that is done before the user sets them up.
+                Pump(2000);
                 focuser.Move(20000);
                 telescope.SlewToCoordinates(10, 20);
 
@@ -85,8 +86,10 @@ namespace Perseus.Tests
                     Find<Button>(wizard, "SaveTelescope").PerformClick();
                     Find<Button>(wizard, "SaveFocuserOffset").PerformClick();
 
-                    // On port 2 the user re-centres and refocuses, then saves.
+                    // On port 2, once its offsets have been applied, the user re-centres and
+                    // refocuses, then saves.
                     selector.SetSwitchValue(0, 2);
+                    Pump(2000);
                     focuser.Move(20450);
                     telescope.SlewToCoordinates(11, 18.5);
                     Pump(1000);

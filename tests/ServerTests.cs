@@ -14,10 +14,18 @@ namespace Perseus.Tests
     /// </summary>
     public class ServerTests
     {
-        static Switch ConnectSwitch(DeviceSimulator device)
+        internal static Switch SelectorOn(DeviceSimulator device)
         {
             var selector = new Switch("ASCOM.PerseusServer.Switch");
+            // A link left open by a failed test would keep the device of that test.
+            selector.Action("ForceDisconnect", "");
             selector.Action("SetConnectionString", device.PortName);
+            return selector;
+        }
+
+        internal static Switch ConnectSwitch(DeviceSimulator device)
+        {
+            Switch selector = SelectorOn(device);
             selector.Connected = true;
             return selector;
         }
@@ -28,7 +36,7 @@ namespace Perseus.Tests
             using (var device = new DeviceSimulator())
             {
                 Switch first = ConnectSwitch(device);
-                Switch second = ConnectSwitch(device);
+                var second = new Switch("ASCOM.PerseusServer.Switch") { Connected = true };
                 first.Connected = false;
                 Assert.False(first.Connected);
                 Assert.True(second.Connected);
