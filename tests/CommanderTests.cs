@@ -59,6 +59,10 @@ namespace Perseus.Tests
                 Assert.True(PumpUntil(() => Find<Button>(form, "Port1Button").Enabled));
 
                 Find<Button>(form, "Port3Button").PerformClick();
+                // A click just as the cursor comes back, while the worker is still busy, starts
+                // nothing.
+                form.Cursor = Cursors.Default;
+                Find<Button>(form, "Port2Button").PerformClick();
                 Assert.True(PumpUntil(() => Find<PictureBox>(form, "Port3Light").Image != null && MoveDone(form)));
 
                 PerseusDevice picture = Find<PerseusDevice>(form, "PerseusDevice");

@@ -35,6 +35,14 @@ namespace Perseus.Tests
             process.StandardInput.Flush();
         }
 
+        /// <summary>
+        /// STOP makes the device answer nothing until CONT.
+        /// </summary>
+        public void Signal(string signal)
+        {
+            Process.Start("kill", $"-{signal} {process.Id}").WaitForExit();
+        }
+
         public void Dispose()
         {
             process.Kill();

@@ -52,6 +52,9 @@ namespace Perseus.Tests
             {
                 var changes = new ConcurrentQueue<object>();
                 var perseus = Connect(device, changes);
+                // A move to the port it is already on ends too, so the next move is reported.
+                perseus.GoToPort(1);
+                Assert.False(perseus.IsMoving);
                 perseus.GoToPort(3);
                 Assert.True(DeviceSimulator.WaitFor(() => changes.Contains(3)));
                 Assert.Equal(3, perseus.CurrentPortNumber);
@@ -91,6 +94,22 @@ namespace Perseus.Tests
                 perseus.LEDsOn(false);
                 perseus.GoToPort(2);
                 Assert.True(DeviceSimulator.WaitFor(() => changes.Contains(2)));
+                perseus.Connected = false;
+            }
+        }
+
+        [Fact]
+        public void AMoveTheDeviceDoesNotAnswerLeavesPollingOn()
+        {
+            using (var device = new DeviceSimulator())
+            {
+                var perseus = Connect(device, new ConcurrentQueue<object>());
+                device.Signal("STOP");
+                Assert.Throws<TimeoutException>(() => perseus.GoToPort(3));
+                Assert.False(perseus.IsMoving);
+                // The device carries out the move late; polling still sees where it is.
+                device.Signal("CONT");
+                Assert.True(DeviceSimulator.WaitFor(() => perseus.CurrentPortNumber == 3));
                 perseus.Connected = false;
             }
         }

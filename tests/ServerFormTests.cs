@@ -1,4 +1,5 @@
 using Stopwatch = System.Diagnostics.Stopwatch;
+using COMException = System.Runtime.InteropServices.COMException;
 using System.Windows.Forms;
 using ASCOM.DriverAccess;
 using ASCOM.Utilities;
@@ -46,6 +47,21 @@ namespace Perseus.Tests
                 }
             }
             Assert.Equal("True", new Profile { DeviceType = "Switch" }.GetValue("ASCOM.PerseusServer.Switch", "UseFocusOffsets", "", ""));
+
+            // With pointing offsets off, the clients reach the telescope chosen last.
+            var telescope = new Telescope("ASCOM.PerseusServer.Telescope");
+            Assert.Equal("Telescope Simulator", telescope.Name);
+            foreach (string progId in new[] { "No.Such.Telescope", "ASCOM.Simulator.Telescope" })
+            {
+                using (var setup = new ASCOM.PerseusServer.PerseusServerSetup())
+                {
+                    setup.Show();
+                    Find<CheckBox>(setup, "checkBoxPointingOffsets").Checked = false;
+                    Find<TextBox>(setup, "textBoxTelescope").Text = progId;
+                    Find<Button>(setup, "buttonOK").PerformClick();
+                }
+                Assert.Equal(progId == "No.Such.Telescope", Record.Exception(() => telescope.Name) is COMException);
+            }
         }
 
         [Fact]
@@ -87,9 +103,12 @@ namespace Perseus.Tests
                     Find<Button>(wizard, "SaveFocuserOffset").PerformClick();
 
                     // On port 2, once its offsets have been applied, the user re-centres and
-                    // refocuses, then saves.
-                    selector.SetSwitchValue(0, 2);
+                    // refocuses, then saves. A second click while the move is starting moves no
+                    // further.
+                    Find<Button>(wizard, "NextPort").PerformClick();
+                    Find<Button>(wizard, "NextPort").PerformClick();
                     Pump(2000);
+                    Assert.Equal(2, selector.GetSwitchValue(0));
                     focuser.Move(20450);
                     telescope.SlewToCoordinates(11, 18.5);
                     Pump(1000);

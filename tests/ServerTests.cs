@@ -143,6 +143,10 @@ namespace Perseus.Tests
             Assert.Equal(1234, focusers[0].Position);
             Assert.Equal(50000, focusers[1].MaxStep);
 
+            // A client released while others are connected leaves the mount to them.
+            telescopes[0].Dispose();
+            Assert.Equal("True", telescopes[1].Action("AClientConnected", ""));
+
             telescopes[1].Connected = false;
             focusers[1].Connected = false;
             Assert.Equal("False", telescopes[1].Action("AClientConnected", ""));
@@ -167,17 +171,18 @@ namespace Perseus.Tests
                 }
                 selector.SetSwitchValue(0, 1);
                 focuser.Move(25000);
-                telescope.SlewToCoordinates(6, 30);
+                telescope.SlewToCoordinates(23.75, 30);
 
+                // RA wraps round past 24 hours and back.
                 selector.SetSwitchValue(0, 2);
                 Assert.True(DeviceSimulator.WaitFor(() => focuser.Position == 25300));
-                Assert.Equal(6.5, telescope.RightAscension, 6);
+                Assert.Equal(0.25, telescope.RightAscension, 6);
                 Assert.Equal(29, telescope.Declination, 6);
 
                 // A switch made by hand on the device moves them the same way.
                 device.Type("3");
                 Assert.True(DeviceSimulator.WaitFor(() => focuser.Position == 24800));
-                Assert.Equal(5.75, telescope.RightAscension, 6);
+                Assert.Equal(23.5, telescope.RightAscension, 6);
                 Assert.Equal(32, telescope.Declination, 6);
 
                 // A focuser target past MaxStep stops at MaxStep.
@@ -237,6 +242,8 @@ namespace Perseus.Tests
             hub.ConnectClient(second);
             hub.DisconnectClient(first);
             Assert.False(hub.IsClientConnected(first));
+            // A client that has disconnected keeps its id.
+            Assert.NotEqual(first, hub.GetUniqueDriverId("Client"));
             Assert.True(hub.AnyClientConnected);
             hub.DisconnectClient(second);
             Assert.False(hub.AnyClientConnected);

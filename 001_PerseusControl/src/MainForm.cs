@@ -45,11 +45,11 @@ namespace PerseusControl
 
 		private void Port1Button_Click(object sender, EventArgs e)
 		{
-			// The wait cursor doubles as the "move in progress" flag. It goes back to Default only
-			// at the end of MovePerseus_DoWork, so while it shows, further clicks only log and do
-			// not start the worker again. BackgroundWorker.RunWorkerAsync would throw if called
-			// while the worker is still busy.
-			if (Cursor != Cursors.WaitCursor)
+			// The wait cursor shows the move in progress. It goes back to Default just before
+			// MovePerseus_DoWork ends, so the worker itself is asked: while it is busy, further
+			// clicks only log and do not start it again. BackgroundWorker.RunWorkerAsync would
+			// throw if called while the worker is still busy.
+			if (!MovePerseus.IsBusy)
 			{
 				lock (lockObject)
 				{ MovePerseus.RunWorkerAsync(1); }
@@ -59,7 +59,7 @@ namespace PerseusControl
 		}
 		private void Port2Button_Click(object sender, EventArgs e)
 		{
-			if (Cursor != Cursors.WaitCursor)
+			if (!MovePerseus.IsBusy)
 			{
 				lock (lockObject)
 				{ MovePerseus.RunWorkerAsync(2); }
@@ -69,7 +69,7 @@ namespace PerseusControl
 		}
 		private void Port3Button_Click(object sender, EventArgs e)
 		{
-			if (Cursor != Cursors.WaitCursor)
+			if (!MovePerseus.IsBusy)
 			{
 				lock (lockObject)
 				{ MovePerseus.RunWorkerAsync(3); }
@@ -79,7 +79,7 @@ namespace PerseusControl
 		}
 		private void Port4Button_Click(object sender, EventArgs e)
 		{
-			if (Cursor != Cursors.WaitCursor)
+			if (!MovePerseus.IsBusy)
 			{
 				lock (lockObject)
 				{ MovePerseus.RunWorkerAsync(4); }
@@ -192,7 +192,7 @@ namespace PerseusControl
 							break;
 
 						case 2:
-							if (Port1Light.Image != Properties.Resources.RedLight1)
+							if (Port2Light.Image != Properties.Resources.RedLight2)
 							{
 								ResetSquares();
 								Port2Light.Image = Properties.Resources.RedLight2;
@@ -200,7 +200,7 @@ namespace PerseusControl
 							break;
 
 						case 3:
-							if (Port1Light.Image != Properties.Resources.RedLight1)
+							if (Port3Light.Image != Properties.Resources.RedLight3)
 							{
 								ResetSquares();
 								Port3Light.Image = Properties.Resources.RedLight3;
@@ -208,7 +208,7 @@ namespace PerseusControl
 							break;
 
 						case 4:
-							if (Port1Light.Image != Properties.Resources.RedLight1)
+							if (Port4Light.Image != Properties.Resources.RedLight4)
 							{
 								ResetSquares();
 								Port4Light.Image = Properties.Resources.RedLight4;
@@ -510,7 +510,7 @@ namespace PerseusControl
 			// Here the cursor is set before the worker starts, not after as in the port buttons.
 			// The sender is passed on as the port number, and DoWork reads it with
 			// Convert.ToInt32.
-			if (Cursor != Cursors.WaitCursor)
+			if (!MovePerseus.IsBusy)
 			{
 				Cursor = Cursors.WaitCursor;
 				lock (lockObject)

@@ -174,10 +174,10 @@ namespace ASCOM.PerseusServer
 
         private void LastPort_Click(object sender, EventArgs e)
         {
-            // This flag is set inside DoWork, so two clicks in quick succession can both pass the
-            // check before the worker starts. RunWorkerAsync then throws if the worker is already
-            // busy.
-            if (!PerseusIsMoving)
+            // The flag is set only inside DoWork, but the worker is busy from RunWorkerAsync on,
+            // so a second click in quick succession starts nothing while the first move is under
+            // way.
+            if (!PerseusIsMoving && !PerseusBackgroundWorker.IsBusy)
             {
                 lock (LockPerseusObject)
                 {
@@ -196,7 +196,7 @@ namespace ASCOM.PerseusServer
         
         private void NextPort_Click(object sender, EventArgs e)
         {
-            if (!PerseusIsMoving)
+            if (!PerseusIsMoving && !PerseusBackgroundWorker.IsBusy)
             {
                 lock (LockPerseusObject)
                 {

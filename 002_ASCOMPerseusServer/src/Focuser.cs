@@ -151,26 +151,23 @@ namespace ASCOM.PerseusServer
         /// </summary>
         public void Dispose()
         {
-            // The shared real driver is released only when no client in the hub is connected,
-            // since other clients may still be using it. This check runs before this instance's
-            // own entry is removed.
+            // This instance's own entry is removed first, so a client released while still
+            // connected does not count itself. The shared real driver is released only when no
+            // other client in the hub is connected, since they may still be using it.
+            SharedResources.FocuserHub.RemoveClient(uniqueDriverID);
             if (!SharedResources.FocuserHub.AnyClientConnected)
             {
-                // Errors from disposing the real driver are swallowed so that RemoveClient below
-                // still runs.
+                // Errors from disposing the real driver are swallowed.
                 try
                 {
                     Jalrobex.EventLogger.LogInfo("Disposing of focuser driver. Setting focuser realDriverExists to false");
                     ((DriverAccess.AscomDriver)SharedResources.Focuser).Dispose();
-                    // Clearing the reference makes the next CheckRealDriverExists build a new
-                    // driver from the current ProgId.
-                    SharedResources.Focuser = null;
                 }
                 catch { }
+                // Clearing the reference, also after a failed Dispose, makes the next
+                // CheckRealDriverExists build a new driver from the current ProgId.
+                SharedResources.Focuser = null;
             }
-
-            // Runs whether or not the real driver was released.
-            SharedResources.FocuserHub.RemoveClient(uniqueDriverID);
         }
 
 

@@ -93,10 +93,9 @@ namespace ASCOM.PerseusServer
             EventLogger.LogMessage("Disconnecting Client: " + uniqueID, System.Diagnostics.TraceLevel.Info);
             if (clientConnections.ContainsKey(uniqueID))
             { 
+                // The id stays with its client until RemoveClient, so GetUniqueDriverId does not
+                // hand it out again while that client can still connect with it.
                 clientConnections[uniqueID] = false;
-                // The id is removed entirely, so IsClientConnected then returns false and
-                // GetUniqueDriverId can hand the id out again.
-                clientConnections.Remove(uniqueID);
             }
             else
             {

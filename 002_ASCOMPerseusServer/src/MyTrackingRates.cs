@@ -16,10 +16,9 @@ namespace ASCOM.PerseusServer
     public class MyTrackingRates : ITrackingRates, IEnumerable, IEnumerator
     {
         /// <summary>
-        /// Static, so every MyTrackingRates instance shares this one cursor. GetEnumerator or Reset
-        /// on any instance rewinds the cursor for all of them.
+        /// Each instance has its own cursor. GetEnumerator or Reset rewinds it.
         /// </summary>
-        private static int pos = -1;
+        private int pos = -1;
         private readonly DriveRates[] trackingRates;
 
         internal MyTrackingRates()

@@ -71,6 +71,7 @@ namespace ASCOM.PerseusServer {
                     Telescope.Dispose();
                 }
                 catch { }
+                Telescope = null;
                 InitializeTelescope();
             }
         }
@@ -85,6 +86,7 @@ namespace ASCOM.PerseusServer {
                     Focuser.Dispose();
                 }
                 catch { }
+                Focuser = null;
                 InitializeFocuser();
             }
         }
@@ -148,6 +150,8 @@ namespace ASCOM.PerseusServer {
 
         static void SlewTelescope(double TargetRA, double TargetDec)
         {
+            // RA is a circle: an offset past 0 or 24 hours wraps round, e.g. 23.8 + 0.5 gives 0.3.
+            TargetRA = (TargetRA % 24 + 24) % 24;
             // Bounds are inclusive: 24 hours and plus or minus 90 degrees pass.
             if (TargetRA > 24 || TargetRA < 0) { throw new ArgumentException("Invalid Right Ascension, RA is defined between 0 and 24. The input value was: " + TargetRA.ToString()); }
             if (TargetDec > 90 || TargetDec < -90) { throw new ArgumentException("Invalid Declination, Dec is defined between -90 and 90. The input value was: " + TargetDec.ToString()); }
@@ -203,6 +207,7 @@ namespace ASCOM.PerseusServer {
             try
             {
                 lock (PortEventLock)
+                lock (PerseusController.myPerseus.PortChangeStack)
                 {
                     if (PerseusController.myPerseus.PortChangeStack.Count > 0)
                     {
@@ -247,10 +252,8 @@ namespace ASCOM.PerseusServer {
                                 if (Telescope != null && Telescope.Connected)
                                 {
                                     // Same relative scheme for pointing. Example: RA 10.0 with
-                                    // last RA offset 0.1 and new offset 0.3 gives 10.2. The result
-                                    // is not wrapped, so values past 0 or 24 hours make
-                                    // SlewTelescope throw, and the offsets below are then not
-                                    // updated.
+                                    // last RA offset 0.1 and new offset 0.3 gives 10.2.
+                                    // SlewTelescope wraps a result past 0 or 24 hours.
                                     SlewTelescope(Telescope.RightAscension - PerseusController.LastRAOffset + PerseusController.Port1.TelescopeOffset.RAOffset, Telescope.Declination - PerseusController.LastDecOffset + PerseusController.Port1.TelescopeOffset.DecOffset);
                                     PerseusController.LastRAOffset = PerseusController.Port1.TelescopeOffset.RAOffset;
                                     PerseusController.LastDecOffset = PerseusController.Port1.TelescopeOffset.DecOffset;

@@ -776,7 +776,8 @@ namespace ASCOM.PerseusServer
 
 			try
 			{           
-                // While the link is down, the call returns without moving and without an error.
+                // While the link is down, the call fails with NotConnectedException.
+                CheckConnected("SetSwitchValue");
                 if (SharedResources.PerseusConnected)
                 {
                     // Convert.ToInt32 rounds to the nearest integer with ties to even, so 2.5

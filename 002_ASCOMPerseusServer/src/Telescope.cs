@@ -46,7 +46,7 @@ namespace ASCOM.PerseusServer
             {
                 // The hub registers this id as present but not connected. The readonly field is
                 // always null at this point, so this branch always runs.
-                uniqueDriverID = SharedResources.FocuserHub.GetUniqueDriverId(Marshal.GenerateProgIdForType(this.GetType()));
+                uniqueDriverID = SharedResources.TelescopeHub.GetUniqueDriverId(Marshal.GenerateProgIdForType(this.GetType()));
             }
         }
 
@@ -129,27 +129,25 @@ namespace ASCOM.PerseusServer
 
         public void Dispose()
         {
-            // The shared real driver is disposed only when no client is connected. Otherwise it
-            // stays alive for the clients still using it.
-            if (!SharedResources.PerseusHub.AnyClientConnected)
+            // This instance's id leaves the hub first, so it does not count itself. The shared
+            // real driver is disposed only when no other telescope client is connected. Otherwise
+            // it stays alive for the clients still using it.
+            SharedResources.TelescopeHub.RemoveClient(uniqueDriverID);
+            if (!SharedResources.TelescopeHub.AnyClientConnected)
             {
                 try
                 {
                     EventLogger.LogInfo("Disposing of" + uniqueDriverID + " driver. Setting realDriverExists to false");
-                    // Any exception here is swallowed so that RemoveClient below still runs. This
-                    // includes the case where the real driver is already null.
+                    // Any exception here is swallowed. This includes the case where the real
+                    // driver is already null.
                     SharedResources.Telescope.Dispose();
-                    SharedResources.Telescope = null;
                 }
                 catch (Exception)
                 {
 
                 }
+                SharedResources.Telescope = null;
             }
-
-            // Always runs, whether or not the real driver was disposed, so this instance's id
-            // leaves the hub.
-            SharedResources.TelescopeHub.RemoveClient(uniqueDriverID);
         }
 
         #endregion

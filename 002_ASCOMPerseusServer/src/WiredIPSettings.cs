@@ -113,7 +113,10 @@ namespace ASCOM.PerseusServer
                 // change.
                 if ((SharedResources.PerseusController.myPerseus != null) && (SharedResources.PerseusController.myPerseus.Connected)) { SharedResources.PerseusController.myPerseus.Connected = false; }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
             finally
             {
                 Close();

@@ -83,7 +83,7 @@ namespace Jalrobex.PerseusG2
             {
                 System.Threading.Tasks.Task task = new System.Threading.Tasks.Task(() =>
                 {
-                    PortChangeStack.Push(portnumber);
+                    lock (PortChangeStack) { PortChangeStack.Push(portnumber); }
                     // The port number is passed as the sender, not this object, so handlers must
                     // read it from the sender argument.
                     PortChanged?.Invoke(portnumber, EventArgs.Empty);
@@ -127,7 +127,8 @@ namespace Jalrobex.PerseusG2
         public string SerialNumber => myCommunicator.SerialNumber;
 
         /// <summary>
-        /// Written from background tasks, so pushes can land in any order relative to the events.
+        /// Written from background tasks, so pushes can land in any order relative to the events;
+        /// readers and writers lock the stack itself.
         /// </summary>
         public Stack<int> PortChangeStack { get; } = new Stack<int>();
 
@@ -138,7 +139,7 @@ namespace Jalrobex.PerseusG2
                 System.Threading.Tasks.Task task = new System.Threading.Tasks.Task(() =>
                 {
                     // The sender carries the new port number boxed by the communicator.
-                    PortChangeStack.Push(Convert.ToInt32(sender));
+                    lock (PortChangeStack) { PortChangeStack.Push(Convert.ToInt32(sender)); }
                     PortChanged?.Invoke(CurrentPortNumber, EventArgs.Empty);
                 });
                 task.Start();

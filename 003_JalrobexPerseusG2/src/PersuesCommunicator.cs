@@ -162,12 +162,13 @@ namespace Jalrobex.PerseusG2
                 {
                     CurrentPort = Convert.ToInt32(message.Split('=')[1]);
                     NewPort?.Invoke(CurrentPort, EventArgs.Empty);
-                    // Moving only ends when the reported port matches the target; if a move lands
-                    // elsewhere the flag stays set.
-                    if (ismoving && TargetPort == CurrentPort)
-                    {
-                        ismoving = false;
-                    }
+                }
+                // Moving ends when the reported port matches the target, also when the move was
+                // to the port the device was already on; if a move lands elsewhere the flag stays
+                // set.
+                if (ismoving && TargetPort == CurrentPort)
+                {
+                    ismoving = false;
                 }
             }
         }
@@ -182,14 +183,21 @@ namespace Jalrobex.PerseusG2
 
             MessagePending = true;
             string message;
-            message = SendMessage(PerseusCommands.Home);
-            if (message != null)
+            try
             {
-                ParseMessage(message);
-                // Setting 50 makes the next timer tick issue a position query.
-                TimeUntilNextUpdate = 50;
+                message = SendMessage(PerseusCommands.Home);
+                if (message != null)
+                {
+                    ParseMessage(message);
+                    // Setting 50 makes the next timer tick issue a position query.
+                    TimeUntilNextUpdate = 50;
+                }
             }
-            MessagePending = false;
+            finally
+            {
+                // Polling resumes also when the device answers with an error code or not at all.
+                MessagePending = false;
+            }
         }
 
         internal void GoToPort(int portNumber)
@@ -198,13 +206,25 @@ namespace Jalrobex.PerseusG2
             ismoving = true;
             TargetPort = portNumber;
             string message;
-            message = SendMessage(PerseusCommands.GotoPort + portNumber.ToString());
-            if(message != null)
+            try
             {
-                ParseMessage(message);
-                TimeUntilNextUpdate = 50;
+                message = SendMessage(PerseusCommands.GotoPort + portNumber.ToString());
+                if(message != null)
+                {
+                    ParseMessage(message);
+                    TimeUntilNextUpdate = 50;
+                }
             }
-            MessagePending = false;
+            catch
+            {
+                // A move the device refused or did not answer is no longer under way.
+                ismoving = false;
+                throw;
+            }
+            finally
+            {
+                MessagePending = false;
+            }
         }
 
         internal void ToggleLED(bool on)
@@ -212,13 +232,19 @@ namespace Jalrobex.PerseusG2
             MessagePending = true;
 
             string message;
-            message = SendMessage(PerseusCommands.SetLEDOnOff + (on ? '1' : '0'));
-            if (message != null)
+            try
             {
-                ParseMessage(message);
-                TimeUntilNextUpdate = 50;
+                message = SendMessage(PerseusCommands.SetLEDOnOff + (on ? '1' : '0'));
+                if (message != null)
+                {
+                    ParseMessage(message);
+                    TimeUntilNextUpdate = 50;
+                }
             }
-            MessagePending = false;
+            finally
+            {
+                MessagePending = false;
+            }
         }
 
         internal bool IsMoving => ismoving;
@@ -318,9 +344,15 @@ namespace Jalrobex.PerseusG2
                             Gen3Board = false;
                         }
 
-                        // A failure here propagates with the port still open and MessagePending
-                        // still true, which blocks polling.
-                        FWVersion = SendMessage(PerseusCommands.GetFirmwareVersion);
+                        try
+                        {
+                            FWVersion = SendMessage(PerseusCommands.GetFirmwareVersion);
+                        }
+                        catch
+                        {
+                            SharedSerial.Close();
+                            throw new ASCOM.NotConnectedException("Error Connecting to Perseus, Check COM Port.");
+                        }
                         // The port is read now rather than at the first poll, so a move asked for
                         // at once does not start from the default port 1.
                         try { ParseMessage(SendMessage(PerseusCommands.GetCurrentPort)); } catch { }
