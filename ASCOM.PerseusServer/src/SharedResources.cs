@@ -213,23 +213,23 @@ namespace ASCOM.PerseusServer {
                     {
                         int new_port = PerseusController.myPerseus.PortChangeStack.Pop();
                         PerseusController.myPerseus.PortChangeStack.Clear();
-                        string a = "";
-                        string b = "";
+                        string focuserState = "";
+                        string telescopeState = "";
                         if (Focuser != null)
                         {
-                            a += " Focuser exists and ";
+                            focuserState += " Focuser exists and ";
 
-                            if (Focuser.Connected) { a += " focuser is connected"; }
-                            else { a += " focuser is not connected"; }
+                            if (Focuser.Connected) { focuserState += " focuser is connected"; }
+                            else { focuserState += " focuser is not connected"; }
                         }
                         if (Telescope != null)
                         {
-                            b += " Telescope exists and ";
+                            telescopeState += " Telescope exists and ";
 
-                            if (Telescope.Connected) { b += " Telescope is connected"; }
-                            else { b += " Telescope is not connected"; }
+                            if (Telescope.Connected) { telescopeState += " Telescope is connected"; }
+                            else { telescopeState += " Telescope is not connected"; }
                         }
-                        EventLogger.LogMessage("Port change detected, moving to port: " + new_port.ToString() + a + b, TraceLevel.Info);
+                        EventLogger.LogMessage("Port change detected, moving to port: " + new_port.ToString() + focuserState + telescopeState, TraceLevel.Info);
 
 
                         // Port numbers outside 1 to 4 fall through with no move, yet the stack has
@@ -434,12 +434,12 @@ namespace ASCOM.PerseusServer {
         {
             get
             {
-                bool z;
+                bool useOffsets;
                 using (Profile p = new Profile(true))
                 {
                     p.DeviceType = "Switch";
                     // A missing or unparsable profile value counts as false.
-                    if (Boolean.TryParse(p.GetValue(Driver_PROG_ID, Use_Pointing_Offsets, "", false.ToString()), out z)) { return z; }
+                    if (Boolean.TryParse(p.GetValue(Driver_PROG_ID, Use_Pointing_Offsets, "", false.ToString()), out useOffsets)) { return useOffsets; }
                     else { return false; }
                 }
             }
@@ -457,11 +457,11 @@ namespace ASCOM.PerseusServer {
         {
             get
             {
-                bool z;
+                bool useOffsets;
                 using (Profile p = new Profile(true))
                 {
                     p.DeviceType = "Switch";
-                    if (Boolean.TryParse(p.GetValue(Driver_PROG_ID, Use_Focus_Offsets, "", false.ToString()), out z)) { return z; }
+                    if (Boolean.TryParse(p.GetValue(Driver_PROG_ID, Use_Focus_Offsets, "", false.ToString()), out useOffsets)) { return useOffsets; }
                     else { return false; }
                 }
             }

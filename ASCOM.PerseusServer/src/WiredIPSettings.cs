@@ -6,7 +6,7 @@ namespace ASCOM.PerseusServer
     using Jalrobex.PerseusInterfaces;
     public partial class WiredIPSettings : Form
     {
-        IPerseusController myPerseus => SharedResources.PerseusController;
+        IPerseusController PerseusController => SharedResources.PerseusController;
 
         public WiredIPSettings()
         {
@@ -20,18 +20,18 @@ namespace ASCOM.PerseusServer
         /// </summary>
         void RefreshIPSettings()
         {
-            Jalrobex.IPSettings d = myPerseus.myPerseus.CurrentIPSettings;
+            Jalrobex.IPSettings settings = PerseusController.myPerseus.CurrentIPSettings;
 
-            ipConfigControl1.CurrentIP = d.IP;
-            ipConfigControl1.CurrentMask = d.Mask;
-            ipConfigControl1.CurrentGateway = d.Gateway;
-            ipConfigControl1.PrimaryDNS = d.DNS1;
-            ipConfigControl1.SecondaryDNS = d.DNS2;
-            ipConfigControl1.DefaultIP = d.StaticIP;
-            ipConfigControl1.DefaultMask = d.StaticMask;
-            ipConfigControl1.NetBIOSName = d.NetBIOS;
-            ipConfigControl1.MacAddress = d.MAC;
-            ipConfigControl1.DHCPOn = d.DHCP;
+            ipConfigControl1.CurrentIP = settings.IP;
+            ipConfigControl1.CurrentMask = settings.Mask;
+            ipConfigControl1.CurrentGateway = settings.Gateway;
+            ipConfigControl1.PrimaryDNS = settings.DNS1;
+            ipConfigControl1.SecondaryDNS = settings.DNS2;
+            ipConfigControl1.DefaultIP = settings.StaticIP;
+            ipConfigControl1.DefaultMask = settings.StaticMask;
+            ipConfigControl1.NetBIOSName = settings.NetBIOS;
+            ipConfigControl1.MacAddress = settings.MAC;
+            ipConfigControl1.DHCPOn = settings.DHCP;
         }
 
         private void buttonCancel_Click(object sender, EventArgs e)
@@ -71,7 +71,7 @@ namespace ASCOM.PerseusServer
                 if (dlg_result != DialogResult.Yes) { return; }
         
 
-                myPerseus.myPerseus.ConfigureHubIPSettings(ipConfigControl1.StaticIP, ipConfigControl1.StaticMask, ipConfigControl1.StaticGateway, ipConfigControl1.StaticDHCPon);
+                PerseusController.myPerseus.ConfigureHubIPSettings(ipConfigControl1.StaticIP, ipConfigControl1.StaticMask, ipConfigControl1.StaticGateway, ipConfigControl1.StaticDHCPon);
 
                 MessageBox.Show("Settings set to hub. It may take several seconds for the hub to apply the settings and reboot.");
 
@@ -108,7 +108,7 @@ namespace ASCOM.PerseusServer
 
             try
             {
-                myPerseus.myPerseus.ResetEthernet();
+                PerseusController.myPerseus.ResetEthernet();
                 // After a reset the old connection is closed, because the device's address may
                 // change.
                 if ((SharedResources.PerseusController.myPerseus != null) && (SharedResources.PerseusController.myPerseus.Connected)) { SharedResources.PerseusController.myPerseus.Connected = false; }
