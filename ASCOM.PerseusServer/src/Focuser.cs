@@ -87,7 +87,7 @@ namespace ASCOM.PerseusServer
             }
 
             // Pass all other actions on to the real focuser driver
-            return ((DriverAccess.AscomDriver)SharedResources.Focuser).Action(actionName, actionParameters);
+            return SharedResources.Focuser.Action(actionName, actionParameters);
            
         }
 
@@ -105,7 +105,7 @@ namespace ASCOM.PerseusServer
              // Raw commands go straight to the real driver, and its exceptions reach the caller
              // unchanged.
              CheckRealDriverExists();
-            ((DriverAccess.AscomDriver)SharedResources.Focuser).CommandBlind(command, raw);
+            SharedResources.Focuser.CommandBlind(command, raw);
           
         }
 
@@ -124,7 +124,7 @@ namespace ASCOM.PerseusServer
         public bool CommandBool(string command, bool raw)
         {
              CheckRealDriverExists();
-            return ((DriverAccess.AscomDriver)SharedResources.Focuser).CommandBool(command, raw);
+            return SharedResources.Focuser.CommandBool(command, raw);
         }
 
         /// <summary>
@@ -142,7 +142,7 @@ namespace ASCOM.PerseusServer
         public string CommandString(string command, bool raw)
         {
              CheckRealDriverExists();
-            return ((DriverAccess.AscomDriver)SharedResources.Focuser).CommandString(command, raw);
+            return SharedResources.Focuser.CommandString(command, raw);
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace ASCOM.PerseusServer
                 try
                 {
                     Jalrobex.EventLogger.LogInfo("Disposing of focuser driver. Setting focuser realDriverExists to false");
-                    ((DriverAccess.AscomDriver)SharedResources.Focuser).Dispose();
+                    SharedResources.Focuser.Dispose();
                 }
                 catch { }
                 // Clearing the reference, also after a failed Dispose, makes the next
@@ -184,8 +184,7 @@ namespace ASCOM.PerseusServer
                 CheckRealDriverExists();
                 // Reports this client's own state in the hub, not the real driver's. One client
                 // can read false while another keeps the real driver connected.
-                bool currentState = SharedResources.FocuserHub.IsClientConnected(uniqueDriverID);
-                return currentState;
+                return SharedResources.FocuserHub.IsClientConnected(uniqueDriverID);
             }
             set
             {
@@ -224,7 +223,7 @@ namespace ASCOM.PerseusServer
         public string Description
         {
             // The device information members report the real driver's values, not this server's.
-            get { CheckRealDriverExists(); var focuserDescription = ((DriverAccess.AscomDriver)SharedResources.Focuser).Description; return focuserDescription; }
+            get { CheckRealDriverExists(); return SharedResources.Focuser.Description; }
         }
 
         /// <summary>
@@ -232,7 +231,7 @@ namespace ASCOM.PerseusServer
         /// </summary>
         public string DriverInfo
         {
-            get { CheckRealDriverExists(); var driverInfo = ((DriverAccess.AscomDriver)SharedResources.Focuser).DriverInfo; return driverInfo; }
+            get { CheckRealDriverExists(); return SharedResources.Focuser.DriverInfo; }
         }
 
         /// <summary>
@@ -240,7 +239,7 @@ namespace ASCOM.PerseusServer
         /// </summary>
         public string DriverVersion
         {
-            get { CheckRealDriverExists(); var version = ((DriverAccess.AscomDriver)SharedResources.Focuser).DriverVersion; return version; }
+            get { CheckRealDriverExists(); return SharedResources.Focuser.DriverVersion; }
         }
 
         /// <summary>
@@ -248,7 +247,7 @@ namespace ASCOM.PerseusServer
         /// </summary>
         public short InterfaceVersion
         {
-            get { CheckRealDriverExists(); short result = ((DriverAccess.AscomDriver)SharedResources.Focuser).InterfaceVersion; return result; }
+            get { CheckRealDriverExists(); return SharedResources.Focuser.InterfaceVersion; }
         }
 
         /// <summary>
@@ -256,7 +255,7 @@ namespace ASCOM.PerseusServer
         /// </summary>
         public string Name
         {
-            get { CheckRealDriverExists(); var result = ((DriverAccess.AscomDriver)SharedResources.Focuser).Name; return result; }
+            get { CheckRealDriverExists(); return SharedResources.Focuser.Name; }
         }
         #endregion
 
@@ -268,7 +267,7 @@ namespace ASCOM.PerseusServer
         /// <value>An ArrayList of strings (SafeArray collection) containing the names of supported actions.</value>
         public ArrayList SupportedActions
         {
-            get { CheckRealDriverExists(); return ((DriverAccess.AscomDriver)SharedResources.Focuser).SupportedActions; }
+            get { CheckRealDriverExists(); return SharedResources.Focuser.SupportedActions; }
         }
 
         /// <summary>
@@ -279,7 +278,7 @@ namespace ASCOM.PerseusServer
         {
             // From here on, members pass straight through. Range checks and errors, such as a bad
             // Move position, come from the real driver.
-            get { CheckRealDriverExists(); bool result = SharedResources.Focuser.Absolute; return result; }
+            get { CheckRealDriverExists(); return SharedResources.Focuser.Absolute; }
         }
 
         /// <summary>
@@ -297,7 +296,7 @@ namespace ASCOM.PerseusServer
         /// </summary>
         public bool IsMoving
         {
-            get { CheckRealDriverExists(); bool result = SharedResources.Focuser.IsMoving; return result; }
+            get { CheckRealDriverExists(); return SharedResources.Focuser.IsMoving; }
         }
 
         /// <summary>
@@ -321,7 +320,7 @@ namespace ASCOM.PerseusServer
         /// </summary>
         public int MaxIncrement
         {
-            get { CheckRealDriverExists(); int result = SharedResources.Focuser.MaxIncrement; return result; }
+            get { CheckRealDriverExists(); return SharedResources.Focuser.MaxIncrement; }
         }
 
         /// <summary>
@@ -329,7 +328,7 @@ namespace ASCOM.PerseusServer
         /// </summary>
         public int MaxStep
         {
-            get { CheckRealDriverExists(); int result = SharedResources.Focuser.MaxStep; return result; }
+            get { CheckRealDriverExists(); return SharedResources.Focuser.MaxStep; }
         }
 
         /// <summary>
@@ -356,7 +355,7 @@ namespace ASCOM.PerseusServer
         /// <exception cref="System.DriverException">If this property is not supported by the hardware.</exception>
         public int Position
         {
-            get { CheckRealDriverExists(); int result = SharedResources.Focuser.Position; return result; }
+            get { CheckRealDriverExists(); return SharedResources.Focuser.Position; }
         }
 
         /// <summary>
@@ -365,7 +364,7 @@ namespace ASCOM.PerseusServer
         ///<exception cref="System.DriverException">Measure of the step size is not supported.</exception>
         public double StepSize
         {
-            get { CheckRealDriverExists(); double result = SharedResources.Focuser.StepSize; return result; }
+            get { CheckRealDriverExists(); return SharedResources.Focuser.StepSize; }
         }
 
         /// <summary>
@@ -374,7 +373,7 @@ namespace ASCOM.PerseusServer
         /// <exception cref="System.DriverException">If this property is not supported by the hardware.</exception>
         public bool TempComp
         {
-            get { CheckRealDriverExists(); bool result = SharedResources.Focuser.TempComp; return result; }
+            get { CheckRealDriverExists(); return SharedResources.Focuser.TempComp; }
             // Setting TempComp changes the shared real driver, so it affects every connected
             // client.
             set { CheckRealDriverExists(); SharedResources.Focuser.TempComp = value; }
@@ -385,7 +384,7 @@ namespace ASCOM.PerseusServer
         /// </summary>
         public bool TempCompAvailable
         {
-            get { CheckRealDriverExists(); bool result = SharedResources.Focuser.TempCompAvailable; return result; }
+            get { CheckRealDriverExists(); return SharedResources.Focuser.TempCompAvailable; }
         }
 
         /// <summary>
@@ -394,7 +393,7 @@ namespace ASCOM.PerseusServer
         /// <exception cref="System.DriverException">If this property is not supported by the hardware.</exception>
         public double Temperature
         {
-            get { CheckRealDriverExists(); double result = SharedResources.Focuser.Temperature; return result; }
+            get { CheckRealDriverExists(); return SharedResources.Focuser.Temperature; }
         }
         #endregion
     }
