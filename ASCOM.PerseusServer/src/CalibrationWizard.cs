@@ -276,12 +276,12 @@ namespace ASCOM.PerseusServer
                     {
                         try
                         {
-                            Perseus.myPerseus.GoToPort(Convert.ToInt32(e.Argument));
+                            Perseus.myPerseus.GoToPort(newPort);
                         }
 
                         catch (Exception exc)
                         {
-                            MessageBox.Show(exc.Message.ToString());
+                            MessageBox.Show(exc.Message);
                         }
                     }          
             }

@@ -46,9 +46,7 @@ namespace ASCOM.PerseusServer
         public string GetUniqueDriverId(string baseDriverId)
         {
             int count = 0;
-            string uniqueId = baseDriverId;
-
-            uniqueId = baseDriverId + count.ToString();
+            string uniqueId = baseDriverId + count.ToString();
 
             // Example: if base0 is taken, the first pass sets base0 again and count to 1, and the
             // second pass sets base1. If base1 is free, base1 is returned.

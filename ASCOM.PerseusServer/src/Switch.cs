@@ -148,10 +148,7 @@ namespace ASCOM.PerseusServer
                 {
                     // Reports whether any client of the hub is connected, not only this one.
                     case "AClientConnected":
-                        bool isConnected = SharedResources.PerseusHub.AnyClientConnected;
-                        string result = isConnected.ToString();
-
-                        return result;
+                        return SharedResources.PerseusHub.AnyClientConnected.ToString();
 
                     case "SetConnectionString":
                         SharedResources.PerseusController.ConnectionString = ActionParameters;
@@ -228,8 +225,7 @@ namespace ASCOM.PerseusServer
                         return string.Empty;
 
                     case "GetConnectionType":
-                        ConnectionMethods method = SharedResources.PerseusController.ConnectionMethod;
-                        return method.ToString();
+                        return SharedResources.PerseusController.ConnectionMethod.ToString();
 
                     case "SetWiredIPAddress":
                         // IPAddress.Parse throws FormatException for text that is not an address.
@@ -529,7 +525,7 @@ namespace ASCOM.PerseusServer
             get
             {
                 tl.LogMessage("InterfaceVersion Get", "2");
-                return Convert.ToInt16("2");
+                return 2;
             }
         }
 
@@ -786,7 +782,7 @@ namespace ASCOM.PerseusServer
                     if (Convert.ToInt32(value) == SharedResources.PerseusController.CurrentPort.Number) { return; }
                     try
                     {
-                        SharedResources.PerseusController.myPerseus.GoToPort(Convert.ToInt32(Convert.ToInt32(value)));
+                        SharedResources.PerseusController.myPerseus.GoToPort(Convert.ToInt32(value));
 						// Only Generation2 units are waited on. For other types the call returns
 						// right after GoToPort.
 						if (SharedResources.PerseusController.myPerseus.PerseusType == PerseusTypes.Generation2)

@@ -285,7 +285,7 @@ namespace PerseusControl
 					try { myPerseus.SetSwitchValue(0, 1); }
 					catch (Exception exception)
 					{
-						MessageBox.Show(exception.Message.ToString());
+						MessageBox.Show(exception.Message);
 						EventLogger.LogMessage("Move error " + exception, TraceLevel.Error);
 					}
 				}
@@ -297,7 +297,7 @@ namespace PerseusControl
 					try { myPerseus.SetSwitchValue(0, 2); }
 					catch (Exception exception)
 					{
-						MessageBox.Show(exception.Message.ToString());
+						MessageBox.Show(exception.Message);
 						EventLogger.LogMessage("Move error " + exception, TraceLevel.Error);
 					}
 				}
@@ -309,7 +309,7 @@ namespace PerseusControl
 					try { myPerseus.SetSwitchValue(0, 3); }
 					catch (Exception exception)
 					{
-						MessageBox.Show(exception.Message.ToString());
+						MessageBox.Show(exception.Message);
 						EventLogger.LogMessage("Move error " + exception, TraceLevel.Error);
 					}
 				}
@@ -321,7 +321,7 @@ namespace PerseusControl
 					try { myPerseus.SetSwitchValue(0, 4); }
 					catch (Exception exception)
 					{
-						MessageBox.Show(exception.Message.ToString());
+						MessageBox.Show(exception.Message);
 						EventLogger.LogMessage("Move error " + exception, TraceLevel.Error);
 					}
 				}
@@ -576,7 +576,7 @@ namespace PerseusControl
 			tableLayoutPanel1.RowStyles[1].Height = 80;
 			// The panel now holds only the old 20% row, so 4 times its height adds back the 80%
 			// row. For example, 93 px gives 372 px, close to the 374 px removed.
-			int CurrentSimHeight = Convert.ToInt32(tableLayoutPanel1.Size.Height * 4); // This is the height de-shaded.
+			int CurrentSimHeight = tableLayoutPanel1.Size.Height * 4; // This is the height de-shaded.
 			Size = new Size(Width, Height + CurrentSimHeight); // Make the form bigger.
 		}
 
